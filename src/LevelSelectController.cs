@@ -24,6 +24,9 @@ public class LevelSelectController : MonoBehaviour {
             PlayerPrefs.Save();
         }		
         progress = PlayerPrefs.GetInt("progress");
+        for (var i = 0; i < levelButton.Length; i++) {
+            levelButton[i].SetActive(i <= progress);
+        }
     }
 	
 	public virtual void Update () {

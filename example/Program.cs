@@ -17,7 +17,7 @@ var controller = Scenes.Get<Controller>("Controller");
 System.Console.WriteLine($"Title: {controller.title.text}");
 var handle = GameObject.Find("Handle0");
 var end = GameObject.Find("Line0a");
-var line = GameObject.Find("Line0").GetComponent<LineRenderer>();
+var line = Scenes.Get<LineRenderer>("Line0");
 Input.mousePosition = handle.transform.position;
 Input.mouseDown = true;
 handle.SendMessage("OnMouseDown");
@@ -38,7 +38,7 @@ ShowLevelSelect();
 
 Application.LoadLevel("ModeMenu");
 Time.Frame(0.25f);
-System.Console.WriteLine($"Mode menu shows: {GameObject.Find("Best").GetComponent<Text>().text}");
+System.Console.WriteLine($"Mode menu shows: {Scenes.Get<Text>("Best").text}");
 Scenes.Get<Menu>("ModeMenu").Mode2();
 System.Console.WriteLine($"Mode saved: {PlayerPrefs.GetInt("mode")}; scene loaded: {Application.loadedLevelName}");
 

@@ -28,7 +28,7 @@ public class Line : MonoBehaviour {
         GetComponent<LineRenderer> ().SetPosition(1, pos2.transform.localPosition);
     }
 	
-	public virtual void OnGui () {
+	public virtual void OnGUI () {
 	}
 	
 	public virtual void OnTriggerStay2D (Collider2D other) {

@@ -38,20 +38,19 @@ public class LineChild : MonoBehaviour {
 	/// square root. On a tie, the first one found wins. With no handles, myHandle is null.
 	/// </summary>
 	public virtual void FindClosest () {
-        GameObject[] gos = null;
-        gos = GameObject.FindGameObjectsWithTag("Handle");
+        GameObject[] gos = GameObject.FindGameObjectsWithTag("Handle");
         GameObject closest = null;
         float distance = Mathf.Infinity;
         Vector3 position = transform.position;
         foreach (var go in gos) {
-            var diff = (go.transform.position - position) ;
-            var curDistance = diff.sqrMagnitude ;
+            var diff = go.transform.position - position;
+            var curDistance = diff.sqrMagnitude;
             if (curDistance < distance) {
-                closest = go ;
-                distance = curDistance ;
+                closest = go;
+                distance = curDistance;
             }
         }
-        myHandle = closest ;
+        myHandle = closest;
     }
 	
 	public virtual void OnTriggerEnter2D (Collider2D other) {

@@ -24,8 +24,6 @@ public class Handle : MonoBehaviour {
         if (attached) {	
             Vector3 position = transform.position;
             position.x = GameObject.Find("Controller").GetComponent<Controller>().point.x;
-            transform.position = position;
-            position = transform.position;
             position.y = GameObject.Find("Controller").GetComponent<Controller>().point.y;
             transform.position = position;
         }

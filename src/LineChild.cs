@@ -27,8 +27,6 @@ public class LineChild : MonoBehaviour {
 	public virtual void Update () {
         Vector3 position = transform.position;
         position.x = myHandle.transform.position.x;
-        transform.position = position;
-        position = transform.position;
         position.y = myHandle.transform.position.y;
         transform.position = position;
     }
